@@ -18,22 +18,20 @@ StartScene.Build();
 
 foreach (String arg in args.Where(arg => !arg.StartsWith("--")))
 {
-    if (Enum.TryParse(arg, out KeyCode key))
-    {
-        HostLoop.RunFrame(key);
-        continue;
-    }
-
     if (Int32.TryParse(arg, out Int32 seconds))
     {
         Thread.Sleep(seconds * 1000);
+        HostLoop.RunFrame();
+    }
+    else if (Enum.TryParse(arg, out KeyCode key))
+    {
+        HostLoop.RunFrame(key);
     }
     else
     {
         typeof(DebugSettings).GetMethod(arg).Invoke(null, null);
+        HostLoop.RunFrame();
     }
-
-    HostLoop.RunFrame();
 }
 
 for (int i = 0; i < 3; i++)

@@ -117,6 +117,7 @@ public class DebugKeyTests
 
         Assert.Equal(0, Save.Gold);
         Assert.Equal(new[] { 0 }, Save.LevelProgress);
+        Assert.EndsWith("Gold: 0", Game.Text("Upgrade window"));
         Assert.Equal("$4.99", Save.CacheIapPrices[(Int32)IapPurchaser.IapPurchaseType.gold5]);
     }
 

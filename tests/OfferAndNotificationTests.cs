@@ -15,7 +15,6 @@ public class OfferAndNotificationTests
 
         DebugSettings.DebugShowSpellbookSpecialOffer();
         HostLoop.RunFrame();
-        HostLoop.RunFrame();
         Assert.True(bank.SpellbookOffer.activeSelf);
         Assert.Equal("Spellbook offer, today only: $1.99", Game.Text("Price spellbook2"));
 

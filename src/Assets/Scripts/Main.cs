@@ -205,6 +205,17 @@ namespace Assets.Scripts
             LevelMap.SetScrollingToLastLevel();
             ProgressStars = CalculateProgressStars();
             RefreshMainMenuResources();
+
+            if (GuiUpgradeWindow != null)
+            {
+                RefreshUpgradeWindow(CurrentUpgrade);
+            }
+
+            if (GuiUpgrades != null)
+            {
+                RefreshUpgradesTree();
+            }
+
             DebugLogger.Log("Progress reset");
         }
     }
