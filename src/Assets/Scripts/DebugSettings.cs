@@ -307,13 +307,13 @@ namespace Assets.Scripts
             {
                 Save.UnlockedLevels += NumberOfUnlockedLevelsByCommand;
                 // The level that was last gets 4 stars so the levels after it count as reachable.
-                Save.LevelProgress[(Int32)lastLevel - 1] = 4; //we can unlock other levels only if at least 4 stars are collected for the last level
+                Save.LevelProgress[lastLevel - 1] = 4; //we can unlock other levels only if at least 4 stars are collected for the last level
 
                 
                 // LevelProgress is expected to hold one entry per unlocked level. Example:
                 // UnlockedLevels 5 -> 6 with lastLevel 5, the loop runs for i = 4 only while i <
                 // 4, so it adds nothing, and the final Add(0) gives 6 entries.
-                for (int i = (Int32)lastLevel - 1; i < Save.UnlockedLevels - 2; ++i)
+                for (int i = lastLevel - 1; i < Save.UnlockedLevels - 2; ++i)
                 {
                     Save.LevelProgress.Add(4);
                 }
@@ -351,12 +351,12 @@ namespace Assets.Scripts
             if (LevelMap.IsLevel(Save.UnlockedLevels - 1))
             {
                 Save.UnlockedLevels += NumberOfUnlockedLevelsByCommandLarge;
-                Save.LevelProgress[(Int32)lastLevel - 1] = 4; //we can unlock other levels only if at least 4 stars are collected for the last level
+                Save.LevelProgress[lastLevel - 1] = 4; //we can unlock other levels only if at least 4 stars are collected for the last level
 
 
                 // With lastLevel 5 and UnlockedLevels 185, this adds 4 stars for indices 4..182
                 // (179 entries), then Add(0) gives 185 entries.
-                for (int i = (Int32)lastLevel - 1; i < Save.UnlockedLevels - 2; ++i)
+                for (int i = lastLevel - 1; i < Save.UnlockedLevels - 2; ++i)
                 {
                     Save.LevelProgress.Add(4);
                 }
