@@ -75,10 +75,7 @@ public class IapTextRefresh : MonoBehaviour
                 {
                     String fullPrice100 = "$99.99";
 
-                    if (Iap != null)
-                    {
-                        Save.CacheIapPrices[(Int32)Iap] = fullPrice100;
-                    }
+                    Save.CacheIapPrices[(Int32)Iap] = fullPrice100;
 
                     return fullPrice100;
                 }
@@ -86,10 +83,7 @@ public class IapTextRefresh : MonoBehaviour
                 {
                     String fullPrice50 = "$49.99";
 
-                    if (Iap != null)
-                    {
-                        Save.CacheIapPrices[(Int32)Iap] = fullPrice50;
-                    }
+                    Save.CacheIapPrices[(Int32)Iap] = fullPrice50;
 
                     return fullPrice50;
                 }
@@ -97,10 +91,7 @@ public class IapTextRefresh : MonoBehaviour
                 {
                     String fullPrice25 = "$24.99";
 
-                    if (Iap != null)
-                    {
-                        Save.CacheIapPrices[(Int32)Iap] = fullPrice25;
-                    }
+                    Save.CacheIapPrices[(Int32)Iap] = fullPrice25;
 
                     return fullPrice25;
                 }
@@ -108,10 +99,7 @@ public class IapTextRefresh : MonoBehaviour
                 {
                     String fullPrice10 = "$9.99";
 
-                    if (Iap != null)
-                    {
-                        Save.CacheIapPrices[(Int32)Iap] = fullPrice10;
-                    }
+                    Save.CacheIapPrices[(Int32)Iap] = fullPrice10;
 
                     return fullPrice10;
                 }
@@ -119,10 +107,7 @@ public class IapTextRefresh : MonoBehaviour
                 {
                     String fullPrice5 = "$4.99";
 
-                    if (Iap != null)
-                    {
-                        Save.CacheIapPrices[(Int32)Iap] = fullPrice5;
-                    }
+                    Save.CacheIapPrices[(Int32)Iap] = fullPrice5;
 
                     return fullPrice5;
                 }
@@ -130,10 +115,7 @@ public class IapTextRefresh : MonoBehaviour
                 {
                     String fullPrice2 = "$1.99";
 
-                    if (Iap != null)
-                    {
-                        Save.CacheIapPrices[(Int32)Iap] = fullPrice2;
-                    }
+                    Save.CacheIapPrices[(Int32)Iap] = fullPrice2;
 
                     return fullPrice2;
                 }
@@ -141,10 +123,7 @@ public class IapTextRefresh : MonoBehaviour
                 {
                     String fullPrice1 = "$0.99";
 
-                    if (Iap != null)
-                    {
-                        Save.CacheIapPrices[(Int32)Iap] = fullPrice1;
-                    }
+                    Save.CacheIapPrices[(Int32)Iap] = fullPrice1;
 
                     return fullPrice1;
                 }
@@ -152,10 +131,7 @@ public class IapTextRefresh : MonoBehaviour
                 {
                     String fullPriceSpellbookOffer = "$1.99";
 
-                    if (Iap != null)
-                    {
-                        Save.CacheIapPrices[(Int32)Iap] = fullPriceSpellbookOffer;
-                    }
+                    Save.CacheIapPrices[(Int32)Iap] = fullPriceSpellbookOffer;
 
                     return fullPriceSpellbookOffer;
                 }
