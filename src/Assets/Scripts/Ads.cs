@@ -14,7 +14,7 @@ namespace Assets.Scripts
 
         public static void ShowVideoAd()
         {
-            if (DebugSettings.AdsDiabled)
+            if (DebugSettings.AdsDisabled)
             {
                 DebugLogger.Log("Ads are disabled");
                 return;

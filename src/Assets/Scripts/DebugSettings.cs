@@ -82,7 +82,7 @@ namespace Assets.Scripts
         /// <summary>
         /// Debug feature that emulates the fact the ads are disabled.
         /// </summary>
-        public const Boolean AdsDiabled = false;
+        public const Boolean AdsDisabled = false;
 
 
         /// <summary>
